@@ -35,7 +35,7 @@ public class PlayerStats : MonoBehaviour {
 		speedModifier = Mathf.Lerp(1,0.1f, fullness/100.0f);
 		GetComponentInChildren<AllCompy>().anim.speed = Mathf.Lerp(1, 0.1f, fullness/100.0f);
 		// Damage peaks at half fullness: sin(0.5π) is 1, giving 10; at 0 or 100 it is 1.
-		attackDamage = Mathf.Lerp(1, 10, Mathf.Pow(Mathf.Sin(fullness/100.0f * Mathf.PI), 2.4f));
+		attackDamage = Mathf.Lerp(1, 10, Mathf.Pow(Mathf.Clamp(Mathf.Sin(fullness/100.0f * Mathf.PI), 0, 1), 2.4f));
 		
 		health = Mathf.Clamp(health, 0, 100);
 		hunger = Mathf.Clamp(hunger, 0, 100);
