@@ -22,10 +22,14 @@ public static class Program {
 	public static void Run (string line) {
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		int frames = 1;
-		bool counted = words.Length > 0 && int.TryParse(words[0], out frames);
+		if(words.Length > 0 && int.TryParse(words[0], out int count))
+		{
+			frames = count;
+			words = words[1..];
+		}
 		Input.held.Clear();
 		Input.axes.Clear();
-		foreach(string word in words.Skip(counted ? 1 : 0))
+		foreach(string word in words)
 		{
 			string[] axis = word.Replace('_', ' ').Split('=');
 			if(axis.Length == 2)
@@ -33,7 +37,7 @@ public static class Program {
 			else
 				Input.held.Add(axis[0]);
 		}
-		for(int i = 0; i < (counted ? frames : 1); i++)
+		for(int i = 0; i < frames; i++)
 			Engine.Frame();
 	}
 
