@@ -168,6 +168,9 @@ public class PlayerInput_Compy : MonoBehaviour {
 	{
 		foreach(GameObject go in fieldOfView.visibleTargets)
 		{
+			if(go == null)
+				continue;
+			
 			if(Vector3.Distance(transform.position, go.transform.position) < biteRange)
 			{
 				var compy  = go.GetComponentInParent<BasicAI>();
@@ -191,6 +194,9 @@ public class PlayerInput_Compy : MonoBehaviour {
 	{
 		foreach(GameObject go in fieldOfView.visibleTargets)
 		{
+			if(go == null)
+				continue;
+			
 			if(Vector3.Distance(transform.position, go.transform.position) < biteRange)
 			{
 				var compy  = go.GetComponentInParent<BasicAI>();
