@@ -27,7 +27,7 @@ public class CompySpawner : MonoBehaviour {
 		// units.
 		if(spawn)
 		{
-			BasicAI newCompy = (BasicAI)Instantiate(compyPrefab);
+			BasicAI newCompy = Instantiate(compyPrefab);
 			newCompy.spawner = this;
 			newCompy.transform.position = transform.position;
 			compies.Add(newCompy);
