@@ -128,34 +128,30 @@ public class PlayerInput_Compy : MonoBehaviour {
 			// Stamina regains 0.1 per frame only when no attack, eat or drop key is used;
 			// PlayerStats clamps it to 100.
 			playerStats.stamina += .1f;
-			bool isAnimalIdle = true;
-			if(isAnimalIdle)
+			if(Input.GetKey(KeyCode.Alpha1))
 			{
-				if(Input.GetKey(KeyCode.Alpha1))
-				{
-					anim.SetInteger("Idle", 1);
-				}
-				else if(Input.GetKey(KeyCode.Alpha3))
-				{
-					anim.SetInteger("Idle", 3);
-				}
-				else if(Input.GetKey(KeyCode.Alpha6))
-				{
-					anim.SetInteger("Idle", 6);
-				}
-				else if(Input.GetKey(KeyCode.Alpha7))
-				{
-					anim.SetInteger("Idle", 7);
-				}
-				else if(Input.GetKey(KeyCode.Alpha8))
-				{
-					// Key 8 selects the Idle value -1.
-					anim.SetInteger("Idle", -1);
-				}
-				else
-				{
-					anim.SetInteger("Idle", 0);
-				}
+				anim.SetInteger("Idle", 1);
+			}
+			else if(Input.GetKey(KeyCode.Alpha3))
+			{
+				anim.SetInteger("Idle", 3);
+			}
+			else if(Input.GetKey(KeyCode.Alpha6))
+			{
+				anim.SetInteger("Idle", 6);
+			}
+			else if(Input.GetKey(KeyCode.Alpha7))
+			{
+				anim.SetInteger("Idle", 7);
+			}
+			else if(Input.GetKey(KeyCode.Alpha8))
+			{
+				// Key 8 selects the Idle value -1.
+				anim.SetInteger("Idle", -1);
+			}
+			else
+			{
+				anim.SetInteger("Idle", 0);
 			}
 		}
 	}
